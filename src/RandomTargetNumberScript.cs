@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Target number for the current difficulty; the upper bounds are exclusive, as in the start number
+/// script.
+/// </summary>
+public class RandomTargetNumberScript : MonoBehaviour {
+
+	public static int randomNumber;
+	/// <summary>
+	/// Instance copy that RandomCurentNumberScript reads to keep the start away from the target.
+	/// </summary>
+	public int number;
+
+	void Start () {
+		generateRandomTargetNumber();
+	}
+
+	public void generateRandomTargetNumber (){
+
+		if (DifficultyLevelScript.difficultyLevel == 1){
+			randomNumber = Random.Range (1, 99);
+			number = randomNumber;
+			this.GetComponent<TextMesh>().text = randomNumber.ToString();
+		}
+
+		if (DifficultyLevelScript.difficultyLevel == 2){
+			randomNumber = Random.Range (100, 999);
+			number = randomNumber;
+			this.GetComponent<TextMesh>().text = randomNumber.ToString();
+		}
+
+		if (DifficultyLevelScript.difficultyLevel == 3){
+			randomNumber = Random.Range (1000, 9999);
+			number = randomNumber;
+			this.GetComponent<TextMesh>().text = randomNumber.ToString();
+		}
+	}
+}
