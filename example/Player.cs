@@ -110,7 +110,8 @@ public static class Player
     static void Show(string name)
     {
         foreach (var go in Host.Objects.Where(o => name == null ? ScreenPosition(o) != null : o.name == name))
-            if (name != null || go.GetComponent<TextMesh>() != null || go.GetComponent<Text>() != null || go.GetComponent<SpriteRenderer>() != null || go.GetComponent<Image>() != null)
+            if (name != null || go.GetComponent<TextMesh>() != null || go.GetComponent<Text>() != null || go.GetComponent<SpriteRenderer>() != null
+                || go.GetComponent<Image>() != null || go.GetComponent<ParticleSystem>() != null)
                 Console.WriteLine(Look(go));
     }
 }

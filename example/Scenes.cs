@@ -106,6 +106,17 @@ public static class Scenes
         return cube;
     }
 
+    /// <summary>A lane's head at the foot of the screen, with its symbol as child 0.</summary>
+    static GameObject Lane(string name, GameObject parent, float x, string sound)
+    {
+        var lane = SpriteObj(name, parent, x, -4.3f, -2);
+        lane.transform.localScale = new Vector3(0.6f, 0.6f, 1);
+        SpriteObj(name.Replace("Lane", "Symbol"), lane, x, -4.3f, -2);
+        Add<BoxCollider2D>(lane, c => c.isTrigger = true);
+        Audio(lane, sound);
+        return lane;
+    }
+
     static GameObject Particles(string name)
     {
         var go = Obj(name);
@@ -202,19 +213,10 @@ public static class Scenes
         Add<RandomForegroundTop>(SpriteObj("ForegroundTop", game, 0, 4.6f, 1), f => { f.foregroundTop = Sprites("foregroundTop", colourCount); f.background = background; });
         Add<RandomForegroundBottom>(SpriteObj("ForegroundBottom", game, 0, -4.6f, 1), f => { f.foregroundBottom = Sprites("foregroundBottom", colourCount); f.background = background; });
 
-        GameObject Lane(string name, float x, string sound)
-        {
-            var lane = SpriteObj(name, game, x, -4.3f, -2);
-            lane.transform.localScale = new Vector3(0.6f, 0.6f, 1);
-            SpriteObj(name.Replace("Lane", "Symbol"), lane, x, -4.3f, -2);
-            Add<BoxCollider2D>(lane, c => c.isTrigger = true);
-            Audio(lane, sound);
-            return lane;
-        }
-        var plusLane = Lane("PlusLane", -2.1f, "plusLane");
-        var minusLane = Lane("MinusLane", -0.7f, "minusLane");
-        var multiplyLane = Lane("MultiplyLane", 0.7f, "multiplyLane");
-        var divideLane = Lane("DivideLane", 2.1f, "divideLane");
+        var plusLane = Lane("PlusLane", game, -2.1f, "plusLane");
+        var minusLane = Lane("MinusLane", game, -0.7f, "minusLane");
+        var multiplyLane = Lane("MultiplyLane", game, 0.7f, "multiplyLane");
+        var divideLane = Lane("DivideLane", game, 2.1f, "divideLane");
         var trashCan = Sprite("trashCan");
         var white = Sprite("white");
         Add<CollisionScriptPlus>(plusLane, c => { c.background = background; c.plusColor = Colours(colourCount); c.curentNumberText = curentNumber; c.trashCan = trashCan; c.white = white; c.recycleSound = recycleSound; });
@@ -399,19 +401,10 @@ public static class Scenes
         difficultySelectHelp.ResetDifficultyMenu();
         Add<GoalAndYourEqual>(tutorial, g => { g.yourNumber = yourNumber; g.goalNumber = goalNumber; g.difficultyPanelHelp = difficultyPanelHelp; g.tutorialPanel = tutorialPanel; g.skipButton = skipTutorial; });
 
-        GameObject TutorialLane(string name, float x, string sound)
-        {
-            var lane = SpriteObj(name, tutorialLanes, x, -4.3f, -2);
-            lane.transform.localScale = new Vector3(0.6f, 0.6f, 1);
-            SpriteObj(name.Replace("Lane", "Symbol"), lane, x, -4.3f, -2);
-            Add<BoxCollider2D>(lane, c => c.isTrigger = true);
-            Audio(lane, sound);
-            return lane;
-        }
-        var plusLaneTutorial = TutorialLane("PlusLaneTutorial", -2.1f, "plusLane");
-        var minusLaneTutorial = TutorialLane("MinusLaneTutorial", -0.7f, "minusLane");
-        var multiplyLaneTutorial = TutorialLane("MultiplyLaneTutorial", 0.7f, "multiplyLane");
-        var divideLaneTutorial = TutorialLane("DivideLaneTutorial", 2.1f, "divideLane");
+        var plusLaneTutorial = Lane("PlusLaneTutorial", tutorialLanes, -2.1f, "plusLane");
+        var minusLaneTutorial = Lane("MinusLaneTutorial", tutorialLanes, -0.7f, "minusLane");
+        var multiplyLaneTutorial = Lane("MultiplyLaneTutorial", tutorialLanes, 0.7f, "multiplyLane");
+        var divideLaneTutorial = Lane("DivideLaneTutorial", tutorialLanes, 2.1f, "divideLane");
         Add<CollisionScriptPlusTutorial>(plusLaneTutorial, c => { c.curentNumberText = yourNumber; c.targetNumberText = goalNumber; c.difficultyPanelHelp = difficultyPanelHelp; c.plusSympolPanel = plusSympolPanel; c.tutorialPanel = tutorialPanel; c.trashCan = trashCan; c.white = white; c.recycleSound = recycleSound; });
         Add<CollisionScriptMinusTutorial>(minusLaneTutorial, c => { c.curentNumberText = yourNumber; c.targetNumberText = goalNumber; c.difficultyPanelHelp = difficultyPanelHelp; c.minusSympolPanel = minusSympolPanel; c.tutorialPanel = tutorialPanel; c.trashCan = trashCan; c.white = white; c.recycleSound = recycleSound; });
         Add<CollisionScriptMultiplyTutorial>(multiplyLaneTutorial, c => { c.curentNumberText = yourNumber; c.targetNumberText = goalNumber; c.difficultyPanelHelp = difficultyPanelHelp; c.multiplySympolPanel = multiplySympolPanel; c.tutorialPanel = tutorialPanel; c.trashCan = trashCan; c.white = white; c.recycleSound = recycleSound; });

@@ -45,6 +45,32 @@ public class Session : IDisposable
 
     public static GameObject[] Numbers() => Host.Objects.Where(o => o.tag == "clone" && o.activeInHierarchy).ToArray();
 
+    /// <summary>
+    /// Waits for the next falling number, then sets its digit and puts it in a lane, high or just
+    /// above the lane's head.
+    /// </summary>
+    public GameObject Drop(Vector3 lane, string digit, float y = -3.3f)
+    {
+        GameObject number;
+        while ((number = Numbers().FirstOrDefault(n => n.transform.position.y > 4)) == null) Do("wait 0.05");
+        Place(number, lane, y);
+        number.transform.GetChild(0).GetComponent<TextMesh>().text = digit;
+        return number;
+    }
+
+    /// <summary>Two falling numbers in one lane, the upper one 1.5 above the lower.</summary>
+    public (GameObject lower, GameObject upper) Pair(Vector3 lane, string lowerDigit, string upperDigit)
+    {
+        var lower = Drop(lane, lowerDigit, 0);
+        var upper = Drop(lane, upperDigit, 1.5f);
+        Place(lower, lane, 0);
+        return (lower, upper);
+    }
+
+    public static void Place(GameObject number, Vector3 lane, float y) => number.transform.position = new Vector3(lane.x, y, 0);
+
+    public static void SetText(string name, string text) => Find(name).GetComponent<TextMesh>().text = text;
+
     /// <summary>Starts a round from the menu: the range and speed buttons, then the lanes' intro.</summary>
     public void StartRound(string range = "EasyRange", string speed = "SlowSpeed") =>
         Do("wait 1", "click StartButton", "wait 1", "click " + range, "wait 1", "click " + speed, "wait 3");
