@@ -11,7 +11,6 @@ namespace UnityEngine
 {
     public class WWW
     {
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task download;
         readonly string url;
 
@@ -30,6 +29,8 @@ namespace UnityEngine
         {
             try
             {
+                // A client each download, so each reads the proxy setting as it is then.
+                using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
                 var response = await client.GetAsync(url);
                 var bytes = await response.Content.ReadAsByteArrayAsync();
                 if (response.IsSuccessStatusCode) text = Encoding.UTF8.GetString(bytes);
