@@ -422,7 +422,7 @@ public static class Scenes
         // The start panel: play the tutorial round, or see the help screen.
         var tutorialPanelStart = Image("TutorialPanelStart", tutorialCanvas, 540, 960);
         Button("TutorialStartButton", tutorialPanelStart, 540, 900, () => tutorialPanelStart.SetActive(false), () => tutorialLanes.SetActive(true),
-            goalScript.generateRandomTargetNumber, yourScript.generateRandomCurentNumber, spawnerTutorialScript.ResetCubeSpawnerTimer, animateTutorialTrashCan.AnimateTrashCanTrue);
+            spawnerTutorialScript.ResetCubeSpawnerTimer, animateTutorialTrashCan.AnimateTrashCanTrue);
         Button("HowToPlayButton", tutorialPanelStart, 540, 700, () => tutorialPanelStart.SetActive(false), animateHelpMenu.FlyIn);
         tutorialPanelStart.SetActive(false);
 
@@ -437,6 +437,9 @@ public static class Scenes
         skip.onClick.AddListener(animateHelpMenu.FlyOut);
         skip.onClick.AddListener(mainMenuScript.AnimateInTrue);
         skip.onClick.AddListener(canvasBackgroundScript.FlyDown);
+        skip.onClick.AddListener(goalScript.generateRandomTargetNumber);
+        skip.onClick.AddListener(yourScript.generateRandomCurentNumber);
+        skip.onClick.AddListener(() => skipTutorial.SetActive(true));
         skip.onClick.AddListener(() => tutorial.SetActive(false));
         tutorial.SetActive(false);
 

@@ -311,11 +311,10 @@ public class AnimateHelpMenu : MonoBehaviour
 		if (Input.touchCount != 0)
 		{
 			// Touches are ignored during gameplay and before the panel has finished sliding in.
-			if(Input.GetTouch(0).phase == TouchPhase.Began && !RestartGame.gameplay && animateHelpMenu)
+			if(!RestartGame.gameplay && animateHelpMenu)
 			{
 				Touch touch = Input.touches[0];
-				// This switch runs only when phase is Began, so the Moved case is never reached
-				// here.
+				// The number touched at Began is the one a later Moved hands to MoveVerticalScript.
 				switch (touch.phase)
 				{
 				case TouchPhase.Began:

@@ -35,19 +35,6 @@ public class TutorialScript : MonoBehaviour {
 			ScoreScriptTutorial.score = 0;
 		}
 
-		if (stopTimeBool == 1) {
-			Time.timeScale = 0;
-			// Closing the panel is what lets time run again.
-			if (!tutorialPanel.activeInHierarchy) {
-				stopTimeBool = 2;
-			}
-		}
-
-		if (stopTimeBool == 2) {
-			Time.timeScale = 1;
-			stopTimeBool = 0;
-		}
-
 		if (plusLanePanel) {
 			plusLanePanel = false;
 			OpenPanel (plusSympolPanel);
@@ -71,6 +58,19 @@ public class TutorialScript : MonoBehaviour {
 		if (over999LanePanel) {
 			over999LanePanel = false;
 			OpenPanel (over999Panel);
+		}
+
+		if (stopTimeBool == 1) {
+			Time.timeScale = 0;
+			// Closing the panel is what lets time run again.
+			if (!tutorialPanel.activeInHierarchy) {
+				stopTimeBool = 2;
+			}
+		}
+
+		if (stopTimeBool == 2) {
+			Time.timeScale = 1;
+			stopTimeBool = 0;
 		}
 
 		// A tap on the help screen takes the flag of the bubble that is fully shown and starts its

@@ -43,26 +43,26 @@ public class Session : IDisposable
 
     public static string Text(string name) => Find(name).GetComponent<TextMesh>().text;
 
-    public static GameObject[] Numbers() => Host.Objects.Where(o => o.tag == "clone" && o.activeInHierarchy).ToArray();
+    public static GameObject[] Numbers(string tag = "clone") => Host.Objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
 
     /// <summary>
     /// Waits for the next falling number, then sets its digit and puts it in a lane, high or just
     /// above the lane's head.
     /// </summary>
-    public GameObject Drop(Vector3 lane, string digit, float y = -3.3f)
+    public GameObject Drop(Vector3 lane, string digit, float y = -3.3f, string tag = "clone")
     {
         GameObject number;
-        while ((number = Numbers().FirstOrDefault(n => n.transform.position.y > 4)) == null) Do("wait 0.05");
+        while ((number = Numbers(tag).FirstOrDefault(n => n.transform.position.y > 4)) == null) Do("wait 0.05");
         Place(number, lane, y);
         number.transform.GetChild(0).GetComponent<TextMesh>().text = digit;
         return number;
     }
 
     /// <summary>Two falling numbers in one lane, the upper one 1.5 above the lower.</summary>
-    public (GameObject lower, GameObject upper) Pair(Vector3 lane, string lowerDigit, string upperDigit)
+    public (GameObject lower, GameObject upper) Pair(Vector3 lane, string lowerDigit, string upperDigit, string tag = "clone")
     {
-        var lower = Drop(lane, lowerDigit, 0);
-        var upper = Drop(lane, upperDigit, 1.5f);
+        var lower = Drop(lane, lowerDigit, 0, tag);
+        var upper = Drop(lane, upperDigit, 1.5f, tag);
         Place(lower, lane, 0);
         return (lower, upper);
     }
