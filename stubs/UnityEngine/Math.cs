@@ -36,8 +36,6 @@ namespace UnityEngine
             currentVelocity = velocity;
             return result;
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00})";
     }
 
     public struct Vector3
@@ -83,8 +81,6 @@ namespace UnityEngine
             }
             return result;
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion
@@ -105,8 +101,6 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
         public static Color white => new Color(1, 1, 1, 1);
-
-        public override string ToString() => $"rgba({r:0.##}, {g:0.##}, {b:0.##}, {a:0.##})";
     }
 
     public struct Color32

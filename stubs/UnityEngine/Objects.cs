@@ -19,16 +19,12 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) => Dead(a) || Dead(b) ? Dead(a) && Dead(b) : ReferenceEquals(a, b);
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Instantiate(original, (Vector3?)position);
-
-        static T Instantiate<T>(T original, Vector3? position) where T : Object
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             var source = original as GameObject ?? (original as Component).gameObject;
             var map = new Dictionary<Object, Object>();
             var copy = CopyTree(source, map, null);
-            if (position.HasValue) copy.transform.position = position.Value;
+            copy.transform.position = position;
             foreach (var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)))
                 CopyFields(pair.Key, pair.Value, map);
             return (T)map[original];
@@ -202,7 +198,6 @@ namespace UnityEngine
             localPosition = offset;
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public void Rotate(Vector3 eulers) => eulerAngles += eulers;
 
