@@ -18,7 +18,7 @@ public static class Player
         Host.LoadScene(0);
     }
 
-    public static void Wait(float seconds)
+    static void Wait(float seconds)
     {
         for (int i = 0; i < Math.Round(seconds / frame); i++) Host.Step(frame);
     }
@@ -89,7 +89,7 @@ public static class Player
         go.name.EndsWith("Canvas") || go.transform.parent != null && IsUi(go.transform.parent.gameObject);
 
     /// <summary>Where the object shows on the screen, in pixels; null while it is not drawn.</summary>
-    public static Vector2? ScreenPosition(GameObject go)
+    static Vector2? ScreenPosition(GameObject go)
     {
         var scale = go.transform.localScale;
         for (var t = go.transform.parent; t != null; t = t.parent) scale = Vector3.Scale(scale, t.localScale);
@@ -98,7 +98,7 @@ public static class Player
         return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height ? p : null;
     }
 
-    public static string Look(GameObject go)
+    static string Look(GameObject go)
     {
         var text = go.GetComponent<TextMesh>()?.text ?? go.GetComponent<Text>()?.text;
         var sprite = go.GetComponent<SpriteRenderer>()?.sprite ?? go.GetComponent<Image>()?.sprite;

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: the frame loop, scene loading and the calls a host program makes
 // to drive it (step a frame, set touches and keys, load a scene). Not Unity's code.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

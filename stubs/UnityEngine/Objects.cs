@@ -21,7 +21,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var source = original as GameObject ?? (original as Component).gameObject;
+            var source = original as GameObject;
             var map = new Dictionary<Object, Object>();
             var copy = CopyTree(source, map, null);
             copy.transform.position = position;
@@ -70,8 +70,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject go) Host.doomed.Add(go);
-            else if (obj is Component c) c.gameObject.components.Remove(c);
+            Host.doomed.Add((GameObject)obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
