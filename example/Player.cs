@@ -78,7 +78,7 @@ public static class Player
     static bool Control(string[] words, out string name)
     {
         name = words.Length == 2 ? words[1] : "";
-        var go = Host.Objects.FirstOrDefault(o => o.name == words.ElementAtOrDefault(1) && o.activeInHierarchy);
+        var go = Host.Objects.FirstOrDefault(o => o.name == words.ElementAtOrDefault(1) && ScreenPosition(o) != null);
         if (go != null && (Scenes.buttons.ContainsKey(name) || Scenes.holds.ContainsKey(name))) return true;
         Console.WriteLine("no control on screen: " + name);
         name = null;

@@ -18,7 +18,8 @@ public class TutorialTests
     public void TheHelpControlOpensTheTutorialAtTheEasiestSettings()
     {
         using var s = new Session();
-        s.Do("wait 1", "click EasyRange", "click FastSpeed", "click HelpButton", "wait 1");
+        s.StartRound("MediumRange", "FastSpeed");
+        s.Do("key escape", "wait 1", "click PauseHomeButton", "wait 2", "click HelpButton", "wait 1");
         Assert.Equal((1, 1), (DifficultyLevelScript.difficultyLevel, DifficultyLevelScript.speed));
         Assert.True(Shown("TutorialPanelStart"));
         Assert.Contains("off screen", s.Do("show StartButton"));
