@@ -169,9 +169,9 @@ public class AnimateDifficultyPanel : MonoBehaviour
             mediumImage.transform.localScale = bigger;
             hardImage.transform.localScale = bigger;
 
-            slowSpeed.transform.localScale = Vector2.Lerp(slowSpeed.transform.localScale, bigger, move2);
-            mediumSpeed.transform.localScale = Vector2.Lerp(mediumSpeed.transform.localScale, bigger, move2);
-            fastSpeed.transform.localScale = Vector2.Lerp(fastSpeed.transform.localScale, bigger, move2);
+            slowSpeed.transform.localScale = Vector3.Lerp(slowSpeed.transform.localScale, bigger, move2);
+            mediumSpeed.transform.localScale = Vector3.Lerp(mediumSpeed.transform.localScale, bigger, move2);
+            fastSpeed.transform.localScale = Vector3.Lerp(fastSpeed.transform.localScale, bigger, move2);
             
             
 
@@ -214,9 +214,9 @@ public class AnimateDifficultyPanel : MonoBehaviour
             mediumImage.transform.localScale = smallerImage;
             hardImage.transform.localScale = bigger;
 
-            slowSpeed.transform.localScale = Vector2.Lerp(slowSpeed.transform.localScale, bigger, move2);
-            mediumSpeed.transform.localScale = Vector2.Lerp(mediumSpeed.transform.localScale, bigger, move2);
-            fastSpeed.transform.localScale = Vector2.Lerp(fastSpeed.transform.localScale, bigger, move2);
+            slowSpeed.transform.localScale = Vector3.Lerp(slowSpeed.transform.localScale, bigger, move2);
+            mediumSpeed.transform.localScale = Vector3.Lerp(mediumSpeed.transform.localScale, bigger, move2);
+            fastSpeed.transform.localScale = Vector3.Lerp(fastSpeed.transform.localScale, bigger, move2);
 
 
             if (move >= 1 && move2 >= 1)
@@ -256,9 +256,9 @@ public class AnimateDifficultyPanel : MonoBehaviour
             mediumImage.transform.localScale = bigger;
             hardImage.transform.localScale = smallerImage;
 
-            slowSpeed.transform.localScale = Vector2.Lerp(slowSpeed.transform.localScale, bigger, move2);
-            mediumSpeed.transform.localScale = Vector2.Lerp(mediumSpeed.transform.localScale, bigger, move2);
-            fastSpeed.transform.localScale = Vector2.Lerp(fastSpeed.transform.localScale, bigger, move2);
+            slowSpeed.transform.localScale = Vector3.Lerp(slowSpeed.transform.localScale, bigger, move2);
+            mediumSpeed.transform.localScale = Vector3.Lerp(mediumSpeed.transform.localScale, bigger, move2);
+            fastSpeed.transform.localScale = Vector3.Lerp(fastSpeed.transform.localScale, bigger, move2);
 
 
             if (move >= 1 && move2 >= 1)

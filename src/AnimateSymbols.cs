@@ -7,20 +7,24 @@ public class AnimateSymbols : MonoBehaviour
 {
 	public float maxSize,minSize;
 	public float growFactor;
+	bool shrinking;
 	
 	void Update () 
 	{
 	
-		// While below max it grows and while above min it shrinks, so between the bounds both
-		// apply in one frame.
-		if(maxSize>transform.localScale.x)
+		// Grows up to maxSize, then shrinks down to minSize, then grows again.
+		if(maxSize>transform.localScale.x && !shrinking)
 		{
 			transform.localScale+=(Vector3.one)*Time.deltaTime*growFactor;
 		}
-		
-		if(minSize<transform.localScale.x)
+		else if(minSize<transform.localScale.x)
 		{
+			shrinking = true;
 			transform.localScale-=(Vector3.one)*Time.deltaTime*growFactor;
+		}
+		else
+		{
+			shrinking = false;
 		}
 	}
 }

@@ -192,8 +192,10 @@ public class CollisionScriptCube : MonoBehaviour {
 				if (tempNumber < tempNumberCol) {
 					// A quotient equal to the dividend means the divisor was 1. It keeps the
 					// number and gives neither a bonus nor a penalty.
-					if ((tempNumberCol % tempNumber == 0) && (tempNumberCol / tempNumber != tempNumberCol)) {
-						ScoreScript.score += 10;
+					if (tempNumberCol % tempNumber == 0) {
+						if (tempNumberCol / tempNumber != tempNumberCol) {
+							ScoreScript.score += 10;
+						}
 						int temp = tempNumberCol / tempNumber;
 						col.GetComponent<TextMesh> ().text = temp.ToString ();	
 					} else {
@@ -205,8 +207,10 @@ public class CollisionScriptCube : MonoBehaviour {
 						col.GetComponent<TextMesh> ().text = tempNumberCol.ToString ();
 					}
 				} else {
-					if ((tempNumber % tempNumberCol == 0) && (tempNumber / tempNumberCol != tempNumber)) {
-						ScoreScript.score += 10;
+					if (tempNumber % tempNumberCol == 0) {
+						if (tempNumber / tempNumberCol != tempNumber) {
+							ScoreScript.score += 10;
+						}
 						int temp = tempNumber / tempNumberCol;
 						col.GetComponent<TextMesh> ().text = temp.ToString ();	
 					} else {

@@ -57,16 +57,16 @@ public class DifficultySelectHelp : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns to page one and hides the panel, so it starts from the first page the next time it
-    /// is shown.
+    /// Returns to page one, with the difficulty buttons back, and hides the panel, so it starts
+    /// from the first page the next time it is shown.
     /// </summary>
     public void ResetDifficultyMenu()
     {
-        easyButton.SetActive(false);
+        easyButton.SetActive(true);
 
-        mediumButton.SetActive(false);
+        mediumButton.SetActive(true);
 
-        hardButton.SetActive(false);
+        hardButton.SetActive(true);
 
         imageText1.SetActive(true);
 

@@ -28,7 +28,8 @@ public class SwipeScript : MonoBehaviour {
                     // Start and move points are in world units, so the 0.2 threshold does not
                     // depend on screen resolution.
                     startPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                    
+                    // A touch the system cancelled never reached Ended, so its swipe is dropped here.
+                    moved = false;
 
                     break;
                 case TouchPhase.Moved:
@@ -47,9 +48,8 @@ public class SwipeScript : MonoBehaviour {
                     {
                         // Cleared first so each movement produces at most one lane change.
                         moved = false;
-                        // Compares magnitudes of coordinates, not signed differences; points on
-                        // opposite sides of zero can make a swipe look shorter than it is.
-                        if (Mathf.Abs(Mathf.Abs(startPos.x) - Mathf.Abs(movePos.x)) > Mathf.Abs(Mathf.Abs(startPos.y) - Mathf.Abs(movePos.y)))
+                        // The larger of the horizontal and vertical distances decides the direction.
+                        if (Mathf.Abs(startPos.x - movePos.x) > Mathf.Abs(startPos.y - movePos.y))
                         {
                             // A rightward swipe moves plus to minus, minus to multiply, multiply
                             // to divide, and divide off the board.

@@ -17,6 +17,15 @@ public class LaunchAndRoundTests
         Assert.Contains("MusicOn/Off\ton", prefs);
         Assert.Contains("SoundOn/Off\ton", prefs);
         Assert.Contains("FirstTimePlay\ttrue", prefs);
+        var logo = Session.Find("Logo").transform;
+        float smallest = 1, largest = 1;
+        for (int frame = 0; frame < 120; frame++)
+        {
+            s.Do("wait 0.017");
+            smallest = System.Math.Min(smallest, logo.localScale.x);
+            largest = System.Math.Max(largest, logo.localScale.x);
+        }
+        Assert.True(largest >= 1.05f && smallest <= 0.95f, $"the logo pulses between {smallest} and {largest}");
     }
 
     [Fact]
@@ -29,6 +38,7 @@ public class LaunchAndRoundTests
         Assert.InRange(int.Parse(Session.Text("TargetNumber")), 100, 999);
         Assert.InRange(int.Parse(Session.Text("CurentNumber")), 100, 999);
         Assert.Contains("CubeSpawner", Host.Objects.Where(o => o.activeInHierarchy).Select(o => o.name));
+        Assert.Equal(Vector3.one, Host.Objects.First(o => o.name == "FastSpeed").transform.localScale);
     }
 
     [Fact]

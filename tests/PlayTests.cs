@@ -93,7 +93,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void MergesKeepTheLargerNumberPastNineHundredNinetyNine()
+    public void MergesPastNineHundredNinetyNineOrByOneKeepTheLargerNumber()
     {
         using var s = new Session();
         s.StartRound();
@@ -103,6 +103,17 @@ public class PlayTests
         Assert.True(upper == null);
         Assert.Equal("40", Digit(lower));
         Assert.Equal(0, ScoreScript.score);
+
+        Object.Destroy(lower);
+        s.Do("touch up");
+        ScoreScript.score = 12;
+        (lower, upper) = s.Pair(LanePositions.divideLane, "8", "1");
+        s.Do("touch down 945 1248");
+        for (int y = 1200; y >= 970; y -= 30) s.Do("touch move 945 " + y);
+        s.Do("wait 0.1");
+        Assert.True(upper == null);
+        Assert.Equal("8", Digit(lower));
+        Assert.Equal(12, ScoreScript.score);
     }
 
     [Fact]

@@ -98,7 +98,7 @@ public class TutorialTests
         s.Do("click TutorialStartButton", "wait 3");
         Session.SetText("YourNumber", Session.Text("GoalNumber"));
         s.Do("wait 0.1");
-        Assert.True(Shown("DifficultyPanelHelp") && Shown("ImageText1"));
+        Assert.True(Shown("DifficultyPanelHelp") && Shown("ImageText1") && Shown("EasyButtonHelp"));
         Assert.False(Shown("SkipTutorial"));
         s.Do("click OkButton1");
         Assert.True(Shown("ImageText2"));
