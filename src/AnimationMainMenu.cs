@@ -48,9 +48,8 @@ public class AnimationMainMenu : MonoBehaviour {
 	      Debug.Log ("startAnimateIn");
 		  Debug.Log (Time.deltaTime);
 		  
-		  // This runs on every frame from 0.3 until move reaches 1, so the background is picked
-		  // again on each of those frames, not just once.
-		  if (move >= 0.3) {
+		  // The background is picked once, on the frame that move passes 0.3.
+		  if (move >= 0.3 && move - 3f * Time.deltaTime < 0.3) {
 			  Debug.Log ("endeAnimateIn");
 			  GetComponent<RandomBackground>().randomBackground1 ();
 			  GetComponent<RandomBackground>().randomBackground2 ();

@@ -108,13 +108,13 @@ public class CollisionScriptDivideTutorial : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D(Collider2D col){
-		// A landed block is divided in only when this lane is not the bin. If the result would
-		// equal the target, the help panel is shown and nothing is merged.
+		// A landed block is divided in only when this lane is not the bin. If it divides evenly
+		// and the result would equal the target, the help panel is shown and nothing is merged.
 		if (col.gameObject.name != "Multiply" && col.gameObject.name.Contains ("TextNumberTutorial") && gameObject.tag != "trashCan") {
 			int myCurrentNumber = int.Parse (col.GetComponent<TextMesh> ().text);
 			int pCurentNumber = int.Parse (curentNumberText.GetComponent<TextMesh> ().text);
 
-			if (pCurentNumber / myCurrentNumber != int.Parse (targetNumberText.GetComponent<TextMesh> ().text)) {
+			if (pCurentNumber % myCurrentNumber != 0 || pCurentNumber / myCurrentNumber != int.Parse (targetNumberText.GetComponent<TextMesh> ().text)) {
 				if (PlayerPrefs.GetString ("SoundOn/Off") == "on") {
 					GetComponent<AudioSource> ().Play ();
 				}

@@ -183,7 +183,9 @@ public class RestartGame : MonoBehaviour {
 	IEnumerator Shake() {
 		float elapsed = 0.0f;
 		
-		Vector3 originalCamPos = Camera.main.transform.position;
+		// The shake moves around x,y = 0, so that is where the camera goes back to, even when
+		// this shake cut an earlier one short.
+		Vector3 originalCamPos = new Vector3(0, 0, Camera.main.transform.position.z);
 		
 		float randomStart = Random.Range(-1000.0f, 1000.0f);
 		
@@ -210,7 +212,7 @@ public class RestartGame : MonoBehaviour {
 			yield return null;
 		}
 		
-		// Resets the exact starting position once the shake ends.
+		// Puts the camera back at rest once the shake ends.
 		Camera.main.transform.position = originalCamPos;
 	}
 	

@@ -22,11 +22,12 @@ public class TimeScript : MonoBehaviour {
 
 	private void timer(){
 		
-		// Hundredths grows at ten per second and rolls over into a second at about 10, so this
-		// counts tenths rather than true hundredths.
-		if (hundrets <= 10) {
-			hundrets += Time.deltaTime*10;
-		}else if (hundrets >= 10) {
+		// Hundredths grows at a hundred per second and rolls over into a second as soon as it
+		// would show 100.
+		if (hundrets <= 100) {
+			hundrets += Time.deltaTime*100;
+		}
+		if (Mathf.Round (hundrets) >= 100) {
 			seconds ++;
 			hundrets = 0;
 			
@@ -37,21 +38,24 @@ public class TimeScript : MonoBehaviour {
 		}
 
 
-		// Pads single digits with a leading zero; seconds at 9 or less with hundredths above 9
-		// matches no branch and leaves old text.
+		// Pads single digits with a leading zero; minutes always show at least two digits.
 		if (seconds <= 9 && Mathf.Round (hundrets) <= 9) {
-			// Minutes always get a zero prefix, so ten or more minutes shows three digits.
-			minutesText.GetComponent<TextMesh>().text = "0" + minutes.ToString ("f0");
+			minutesText.GetComponent<TextMesh>().text = minutes.ToString ("00");
 			secondsText.GetComponent<TextMesh>().text = "0" + seconds.ToString ("f0");
 			hundretsText.GetComponent<TextMesh>().text = "0" + hundrets.ToString ("f0");
 
+		}else if (seconds <= 9 && Mathf.Round (hundrets) > 9) {
+			minutesText.GetComponent<TextMesh>().text = minutes.ToString ("00");
+			secondsText.GetComponent<TextMesh>().text = "0" + seconds.ToString ("f0");
+			hundretsText.GetComponent<TextMesh>().text = hundrets.ToString ("f0");
+
 		}else if (seconds > 9 && Mathf.Round (hundrets) <= 9) {
-			minutesText.GetComponent<TextMesh>().text = "0" + minutes.ToString ("f0");
+			minutesText.GetComponent<TextMesh>().text = minutes.ToString ("00");
 			secondsText.GetComponent<TextMesh>().text = seconds.ToString ("f0");
 			hundretsText.GetComponent<TextMesh>().text = "0" + hundrets.ToString ("f0");
 
 		}else if (seconds > 9 && Mathf.Round (hundrets) > 9) {
-			minutesText.GetComponent<TextMesh>().text = "0" + minutes.ToString ("f0");
+			minutesText.GetComponent<TextMesh>().text = minutes.ToString ("00");
 			secondsText.GetComponent<TextMesh>().text = seconds.ToString ("f0");
 			hundretsText.GetComponent<TextMesh>().text = hundrets.ToString ("f0");
 		}

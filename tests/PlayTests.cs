@@ -176,12 +176,12 @@ public class PlayTests
     }
 
     [Fact]
-    public void TheTimerCountsMinutesSecondsAndTenths()
+    public void TheTimerCountsMinutesSecondsAndHundredths()
     {
         using var s = new Session();
         s.StartRound();
         s.Do("wait 5");
-        Assert.Equal(("00", "07"), (Session.Text("Minutes"), Session.Text("Seconds")));
+        Assert.Equal(("00", "08"), (Session.Text("Minutes"), Session.Text("Seconds")));
         string tenths = Session.Text("Hundrets");
         s.Do("wait 0.2");
         Assert.NotEqual(tenths, Session.Text("Hundrets"));
