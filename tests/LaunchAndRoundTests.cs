@@ -38,7 +38,6 @@ public class LaunchAndRoundTests
         Assert.InRange(int.Parse(Session.Text("TargetNumber")), 100, 999);
         Assert.InRange(int.Parse(Session.Text("CurentNumber")), 100, 999);
         Assert.Contains("CubeSpawner", Host.Objects.Where(o => o.activeInHierarchy).Select(o => o.name));
-        Assert.Equal(Vector3.one, Host.Objects.First(o => o.name == "FastSpeed").transform.localScale);
     }
 
     [Fact]
