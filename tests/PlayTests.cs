@@ -182,9 +182,9 @@ public class PlayTests
         s.StartRound();
         s.Do("wait 5");
         Assert.Equal(("00", "08"), (Session.Text("Minutes"), Session.Text("Seconds")));
-        string tenths = Session.Text("Hundrets");
+        string hundredths = Session.Text("Hundrets");
         s.Do("wait 0.2");
-        Assert.NotEqual(tenths, Session.Text("Hundrets"));
+        Assert.NotEqual(hundredths, Session.Text("Hundrets"));
         s.Do("wait 60");
         Assert.Equal("01", Session.Text("Minutes"));
     }
