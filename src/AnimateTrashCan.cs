@@ -76,16 +76,16 @@ public class AnimateTrashCan : MonoBehaviour {
 			{
 				instantiateOnce = false;
 
-				GameObject trashCanInstantiate1 = (GameObject)Instantiate (trashCanPrefab, new Vector3 (plusLane.transform.position.x, plusLane.transform.position.y, plusLane.transform.position.z), Quaternion.identity) as GameObject;
+				GameObject trashCanInstantiate1 = Instantiate (trashCanPrefab, new Vector3 (plusLane.transform.position.x, plusLane.transform.position.y, plusLane.transform.position.z), Quaternion.identity);
 				trashCanInstantiate1.transform.parent = game.transform;
 
-				GameObject trashCanInstantiate2 = (GameObject)Instantiate (trashCanPrefab, new Vector3 (minusLane.transform.position.x, minusLane.transform.position.y, minusLane.transform.position.z), Quaternion.identity) as GameObject;
+				GameObject trashCanInstantiate2 = Instantiate (trashCanPrefab, new Vector3 (minusLane.transform.position.x, minusLane.transform.position.y, minusLane.transform.position.z), Quaternion.identity);
 				trashCanInstantiate2.transform.parent = game.transform;
 
-				GameObject trashCanInstantiate3 = (GameObject)Instantiate (trashCanPrefab, new Vector3 (multiplyLane.transform.position.x, multiplyLane.transform.position.y, multiplyLane.transform.position.z), Quaternion.identity) as GameObject;
+				GameObject trashCanInstantiate3 = Instantiate (trashCanPrefab, new Vector3 (multiplyLane.transform.position.x, multiplyLane.transform.position.y, multiplyLane.transform.position.z), Quaternion.identity);
 				trashCanInstantiate3.transform.parent = game.transform;
 
-				GameObject trashCanInstantiate4 = (GameObject)Instantiate (trashCanPrefab, new Vector3 (divideLane.transform.position.x, divideLane.transform.position.y, divideLane.transform.position.z), Quaternion.identity) as GameObject;
+				GameObject trashCanInstantiate4 = Instantiate (trashCanPrefab, new Vector3 (divideLane.transform.position.x, divideLane.transform.position.y, divideLane.transform.position.z), Quaternion.identity);
 				trashCanInstantiate4.transform.parent = game.transform;
 
 				plusLane.transform.localScale = small;

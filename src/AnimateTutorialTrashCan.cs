@@ -82,13 +82,13 @@ public class AnimateTutorialTrashCan : MonoBehaviour {
 				instantiateOnce = false;
 
 				// Each can sits 0.5 further along z than its lane.
-				GameObject instantiatedTrashCanPlus = Instantiate (trashCanPrefab, new Vector3 (plusLane.transform.position.x, plusLane.transform.position.y, plusLane.transform.position.z + 0.5f), Quaternion.identity) as GameObject;
+				GameObject instantiatedTrashCanPlus = Instantiate (trashCanPrefab, new Vector3 (plusLane.transform.position.x, plusLane.transform.position.y, plusLane.transform.position.z + 0.5f), Quaternion.identity);
 				instantiatedTrashCanPlus.transform.parent = gameObject.transform;
-				GameObject instantiatedTrashCanMinus = Instantiate (trashCanPrefab, new Vector3 (minusLane.transform.position.x, minusLane.transform.position.y, minusLane.transform.position.z + 0.5f), Quaternion.identity) as GameObject;
+				GameObject instantiatedTrashCanMinus = Instantiate (trashCanPrefab, new Vector3 (minusLane.transform.position.x, minusLane.transform.position.y, minusLane.transform.position.z + 0.5f), Quaternion.identity);
 				instantiatedTrashCanMinus.transform.parent = gameObject.transform;
-				GameObject instantiatedTrashCanMultiply = Instantiate (trashCanPrefab, new Vector3 (multiplyLane.transform.position.x, multiplyLane.transform.position.y, multiplyLane.transform.position.z + 0.5f), Quaternion.identity) as GameObject;
+				GameObject instantiatedTrashCanMultiply = Instantiate (trashCanPrefab, new Vector3 (multiplyLane.transform.position.x, multiplyLane.transform.position.y, multiplyLane.transform.position.z + 0.5f), Quaternion.identity);
 				instantiatedTrashCanMultiply.transform.parent = gameObject.transform;
-				GameObject instantiatedTrashCanDivide = Instantiate (trashCanPrefab, new Vector3 (divideLane.transform.position.x, divideLane.transform.position.y, divideLane.transform.position.z + 0.5f), Quaternion.identity) as GameObject;
+				GameObject instantiatedTrashCanDivide = Instantiate (trashCanPrefab, new Vector3 (divideLane.transform.position.x, divideLane.transform.position.y, divideLane.transform.position.z + 0.5f), Quaternion.identity);
 				instantiatedTrashCanDivide.transform.parent = gameObject.transform;
 
 				plusLane.transform.localScale = small;

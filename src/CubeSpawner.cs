@@ -34,19 +34,19 @@ public class CubeSpawner : MonoBehaviour {
 				randomLane = Random.Range (1, 5);
 
 			if (randomLane == 1) {
-				GameObject gO = (GameObject)Instantiate (cube, LanePositions.plusLane, Quaternion.identity);
+				GameObject gO = Instantiate (cube, LanePositions.plusLane, Quaternion.identity);
 				gO.transform.parent = parentObject.transform; //for sorting a creathers of oobjects 
 			}
 			if (randomLane == 2) {
-				GameObject gO = (GameObject)Instantiate (cube, LanePositions.minusLane, Quaternion.identity);
+				GameObject gO = Instantiate (cube, LanePositions.minusLane, Quaternion.identity);
 				gO.transform.parent = parentObject.transform;
 			}
 			if (randomLane == 3) {
-				GameObject gO = (GameObject)Instantiate (cube, LanePositions.multiplyLane, Quaternion.identity);
+				GameObject gO = Instantiate (cube, LanePositions.multiplyLane, Quaternion.identity);
 				gO.transform.parent = parentObject.transform;
 			}
 			if (randomLane == 4) {
-				GameObject gO = (GameObject)Instantiate (cube, LanePositions.divideLane, Quaternion.identity);
+				GameObject gO = Instantiate (cube, LanePositions.divideLane, Quaternion.identity);
 				gO.transform.parent = parentObject.transform;
 			}
 				

@@ -43,7 +43,7 @@ public class CubeSpawnerTutorial : MonoBehaviour
  
             if (randomLane == 1)
             {
-                var number = Instantiate(cube, LanePositions.plusLane, Quaternion.identity) as GameObject;
+                var number = Instantiate(cube, LanePositions.plusLane, Quaternion.identity);
 
                 // Parenting each number keeps the spawned numbers together under one object.
                 number.transform.parent = parentObject.transform;
@@ -51,21 +51,21 @@ public class CubeSpawnerTutorial : MonoBehaviour
 
             if (randomLane == 2)
             {
-                var number = Instantiate(cube, LanePositions.minusLane, Quaternion.identity) as GameObject;
+                var number = Instantiate(cube, LanePositions.minusLane, Quaternion.identity);
 
                 number.transform.parent = parentObject.transform;
             }
 
             if (randomLane == 3)
             {
-                var number = Instantiate(cube, LanePositions.multiplyLane, Quaternion.identity) as GameObject;
+                var number = Instantiate(cube, LanePositions.multiplyLane, Quaternion.identity);
 
                 number.transform.parent = parentObject.transform;
             }
 
             if (randomLane == 4)
             {
-                var number = Instantiate(cube, LanePositions.divideLane, Quaternion.identity) as GameObject;
+                var number = Instantiate(cube, LanePositions.divideLane, Quaternion.identity);
 
                 number.transform.parent = parentObject.transform;
             }

@@ -25,7 +25,7 @@ public class DragScript : MonoBehaviour {
                 transform.GetChild(0).GetComponent<BoxCollider2D>().isTrigger = false; //needed because a collider is put on numbers for another that collides with them
                                                                                        //so we just trigger it off during the drag
 
-                temp = (Vector2)(Camera.main.ScreenToWorldPoint(touch.position));
+                temp = Camera.main.ScreenToWorldPoint(touch.position);
 
                 // At most 1.2 units per frame, so a fast swipe trails behind the finger.
                 transform.position = Vector2.MoveTowards(transform.position, temp, 1.2f);
