@@ -52,8 +52,7 @@ public class AnimateCanvasBackground : MonoBehaviour
                 }
                 else
                 {
-                    Color colorBlack = new Color(1, 1, 1, 1);
-                    background.GetComponent<Image>().color = colorBlack;
+                    background.GetComponent<Image>().color = new Color(1, 1, 1, 1);
                 }
                 
 
@@ -69,8 +68,7 @@ public class AnimateCanvasBackground : MonoBehaviour
             // before it slides back down.
             if (AnimatePauseMenu.transparencyTrue || AnimateGameOver.transparencyTrue)
             {
-                Color colorBlack = new Color(1, 1, 1, 0.8f);
-                background.GetComponent<Image>().color = colorBlack;
+                background.GetComponent<Image>().color = new Color(1, 1, 1, 0.8f);
 
             }
 
@@ -108,14 +106,12 @@ public class AnimateCanvasBackground : MonoBehaviour
 
     public void BackgroundTransparentTrue()
     {
-        Color colorBlack = new Color(1, 1, 1, 0.8f);
-        background.GetComponent<Image>().color = colorBlack;
+        background.GetComponent<Image>().color = new Color(1, 1, 1, 0.8f);
     }
 
     public void BackgroundTransparentFalse()
     {
-        Color colorBlack = new Color(1, 1, 1, 1);
-        background.GetComponent<Image>().color = colorBlack;
+        background.GetComponent<Image>().color = new Color(1, 1, 1, 1);
     }
 
 }

@@ -53,8 +53,7 @@ public class CollisionScriptCube : MonoBehaviour {
 				// numbers survives, so 600 + 500 leaves 600.
 				if (tempNumber + tempNumberCol <= 999) {
 					ScoreScript.score++;
-					int temp = tempNumber + tempNumberCol;
-					col.GetComponent<TextMesh> ().text = temp.ToString ();	
+					col.GetComponent<TextMesh> ().text = (tempNumber + tempNumberCol).ToString ();	
 				} else {
 					if (ScoreScript.score >= 1) {
 						ScoreScript.score--;
@@ -98,8 +97,7 @@ public class CollisionScriptCube : MonoBehaviour {
 					Debug.Log(col.gameObject.name + " controlorMinus " + DestroyCube.controlor);	
 					Destroy (transform.parent.gameObject);
 					ScoreScript.score ++;
-					int temp = tempNumber - tempNumberCol;
-					col.GetComponent<TextMesh> ().text = temp.ToString ();	
+					col.GetComponent<TextMesh> ().text = (tempNumber - tempNumberCol).ToString ();	
 				} 
 				if (tempNumber - tempNumberCol < 0) {
 					col.isTrigger = true;
@@ -107,9 +105,7 @@ public class CollisionScriptCube : MonoBehaviour {
 					Debug.Log(col.gameObject.name + " controlorMinus " + DestroyCube.controlor);	
 					Destroy (transform.parent.gameObject);
 					ScoreScript.score ++;
-					int temp = tempNumber - tempNumberCol;
-					string str = temp.ToString ().Replace ("-", string.Empty);
-					col.GetComponent<TextMesh> ().text = str;	
+					col.GetComponent<TextMesh> ().text = (tempNumber - tempNumberCol).ToString ().Replace ("-", string.Empty);	
 				} 
 				// Equal numbers cancel out. Both blocks are destroyed, a point is lost, and
 				// controlor and the trigger flag are left as they are.
@@ -147,8 +143,7 @@ public class CollisionScriptCube : MonoBehaviour {
 					if (tempNumberCol * tempNumber != tempNumberCol) {
 						ScoreScript.score += 5;
 					}
-					int temp = tempNumberCol * tempNumber;
-					col.GetComponent<TextMesh> ().text = temp.ToString ();	
+					col.GetComponent<TextMesh> ().text = (tempNumberCol * tempNumber).ToString ();	
 				} else {
 					// Products above 999 cost 5 points, with the score floored at 0. The larger
 					// number survives.
@@ -196,8 +191,7 @@ public class CollisionScriptCube : MonoBehaviour {
 						if (tempNumberCol / tempNumber != tempNumberCol) {
 							ScoreScript.score += 10;
 						}
-						int temp = tempNumberCol / tempNumber;
-						col.GetComponent<TextMesh> ().text = temp.ToString ();	
+						col.GetComponent<TextMesh> ().text = (tempNumberCol / tempNumber).ToString ();	
 					} else {
 						if (ScoreScript.score >= 10) {
 							ScoreScript.score -= 10;
@@ -211,8 +205,7 @@ public class CollisionScriptCube : MonoBehaviour {
 						if (tempNumber / tempNumberCol != tempNumber) {
 							ScoreScript.score += 10;
 						}
-						int temp = tempNumber / tempNumberCol;
-						col.GetComponent<TextMesh> ().text = temp.ToString ();	
+						col.GetComponent<TextMesh> ().text = (tempNumber / tempNumberCol).ToString ();	
 					} else {
 						if (ScoreScript.score >= 10) {
 							ScoreScript.score -= 10;

@@ -60,8 +60,7 @@ public class CollisionScriptCubeTutorial : MonoBehaviour {
 					}
 
 					ScoreScriptTutorial.score++;
-					int number = tempNumber + tempNumberCol;
-					col.GetComponent<TextMesh> ().text = number.ToString (); }
+					col.GetComponent<TextMesh> ().text = (tempNumber + tempNumberCol).ToString (); }
 				else {
 					TutorialScript.over999LanePanel = true;
 					TutorialScript.stopTimeBool = 1;
@@ -117,8 +116,7 @@ public class CollisionScriptCubeTutorial : MonoBehaviour {
 					DestroyCube.controlor = 1;
 					Debug.Log (col.gameObject.name + " controlorMinus " + DestroyCube.controlor);
 					Destroy (transform.parent.gameObject);
-					int number = tempNumber - tempNumberCol;
-					col.GetComponent<TextMesh> ().text = number.ToString ();
+					col.GetComponent<TextMesh> ().text = (tempNumber - tempNumberCol).ToString ();
 				}
 				if (tempNumber - tempNumberCol < 0) {
 					
@@ -132,9 +130,7 @@ public class CollisionScriptCubeTutorial : MonoBehaviour {
 					DestroyCube.controlor = 1;
 					Debug.Log (col.gameObject.name + " controlorMinus " + DestroyCube.controlor);
 					Destroy (transform.parent.gameObject);
-					int number = tempNumber - tempNumberCol;
-					string number1 = number.ToString().Replace("-", string.Empty);
-					col.GetComponent<TextMesh> ().text = number1;
+					col.GetComponent<TextMesh> ().text = (tempNumber - tempNumberCol).ToString ().Replace ("-", string.Empty);
 				}
 				// Equal numbers cancel: both blocks are destroyed and the point just added is
 				// taken back, for a net change of zero.
@@ -186,8 +182,7 @@ public class CollisionScriptCubeTutorial : MonoBehaviour {
 					}
 
 					ScoreScriptTutorial.score += 5;
-					int number = tempNumberCol * tempNumber;
-					col.GetComponent<TextMesh> ().text = number.ToString ();}
+					col.GetComponent<TextMesh> ().text = (tempNumberCol * tempNumber).ToString ();}
 				else {
 					TutorialScript.over999LanePanel = true;
 					TutorialScript.stopTimeBool = 1;
@@ -239,8 +234,7 @@ public class CollisionScriptCubeTutorial : MonoBehaviour {
 						}
 
 						ScoreScriptTutorial.score += 10;
-						int number = tempNumberCol / tempNumber;
-						col.GetComponent<TextMesh> ().text = number.ToString ();
+						col.GetComponent<TextMesh> ().text = (tempNumberCol / tempNumber).ToString ();
 					} else {
 						
 						if (divideMessageError < 2) {
@@ -266,8 +260,7 @@ public class CollisionScriptCubeTutorial : MonoBehaviour {
 						}
 
 						ScoreScriptTutorial.score += 10;
-						int number = tempNumber / tempNumberCol;
-						col.GetComponent<TextMesh> ().text = number.ToString ();
+						col.GetComponent<TextMesh> ().text = (tempNumber / tempNumberCol).ToString ();
 					} else {
 						
 						if (divideMessageError < 2) {

@@ -31,8 +31,7 @@ public class CollisionScriptDivide : MonoBehaviour {
 	void Update () {
 
 		// Pins x to the divide lane every frame, so only y can change.
-		Vector2 tempVector = new Vector2 (LanePositions.divideLane.x, transform.position.y);
-		transform.position = tempVector;
+		transform.position = new Vector2 (LanePositions.divideLane.x, transform.position.y);
 
 		if (Input.touchCount > 0) {
 			Touch myTouch = Input.touches [0];

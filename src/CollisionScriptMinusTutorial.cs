@@ -47,9 +47,7 @@ public class CollisionScriptMinusTutorial : MonoBehaviour
     void Update()
     {
         // Keeps the lane locked to the minus lane's x each frame while leaving y untouched.
-        Vector2 pos = new Vector2(LanePositions.minusLane.x, transform.position.y);
-
-        transform.position = pos;
+        transform.position = new Vector2(LanePositions.minusLane.x, transform.position.y);
 
         // Taps are ignored while a tutorial panel is open, so the bin cannot be toggled during a
         // pause.

@@ -46,9 +46,7 @@ public class CollisionScriptMultiplyTutorial : MonoBehaviour
     void Update()
     {
         // Keeps the lane locked to the multiply lane's x each frame.
-        Vector2 pos = new Vector2(LanePositions.multiplyLane.x, transform.position.y);
-
-        transform.position = pos;
+        transform.position = new Vector2(LanePositions.multiplyLane.x, transform.position.y);
 
 
 

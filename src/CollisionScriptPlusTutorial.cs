@@ -46,9 +46,7 @@ public class CollisionScriptPlusTutorial : MonoBehaviour
     void Update()
     {
         // Keeps the lane locked to the plus lane's x each frame.
-        Vector2 pos = new Vector2(LanePositions.plusLane.x, transform.position.y);
-
-        transform.position = pos;
+        transform.position = new Vector2(LanePositions.plusLane.x, transform.position.y);
 
         // Taps are ignored while a tutorial panel is open.
         if (Input.touchCount > 0 && !tutorialPanel.activeInHierarchy)

@@ -89,9 +89,8 @@ public class GetDataFromXml : MonoBehaviour {
 					adImage = new WWW(imgUrl);
 					yield return adImage;
 					Debug.Log("IMAGE ADDED");
-					Sprite bg = new Sprite();
 					// Assumes the downloaded banner is at least 800 by 160 pixels.
-					bg = Sprite.Create(adImage.texture, new Rect(0,0,800,160), Vector2.zero);
+					Sprite bg = Sprite.Create(adImage.texture, new Rect(0,0,800,160), Vector2.zero);
 					yield return new WaitForSeconds(.1f);
 
 					adPanel.SetActive (true);

@@ -22,8 +22,7 @@ public class Scaler : MonoBehaviour {
 			
 			if (transform.localScale.x <= .6f) {
 				// A fixed end scale prevents float drift from adding up over repeated pops.
-				Vector3 resetScale = new Vector3(.7f, .7f, .7f);
-				transform.localScale = resetScale;
+				transform.localScale = new Vector3(.7f, .7f, .7f);
 				n--;
 				GetComponent<Scaler>().enabled = false;
 			}
