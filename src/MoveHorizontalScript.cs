@@ -31,7 +31,7 @@ public class MoveHorizontalScript : MonoBehaviour
 
                         tempPosition.x = LanePositions.plusLane.x;
                         tempPosition.y = transform.position.y;
-                        transform.position = Vector2.MoveTowards(transform.position, tempPosition, 5 * 1);
+                        transform.position = Vector2.MoveTowards(transform.position, tempPosition, 5);
                     }
 
                     if (transform.position.x > -1.5f)
@@ -40,7 +40,7 @@ public class MoveHorizontalScript : MonoBehaviour
                         {
                             tempPosition.x = LanePositions.minusLane.x;
                             tempPosition.y = transform.position.y;
-                            transform.position = Vector2.MoveTowards(transform.position, tempPosition, 5 * 1);
+                            transform.position = Vector2.MoveTowards(transform.position, tempPosition, 5);
 
                         }
                     }
@@ -51,7 +51,7 @@ public class MoveHorizontalScript : MonoBehaviour
                         {
                             tempPosition.x = LanePositions.multiplyLane.x;
                             tempPosition.y = transform.position.y;
-                            transform.position = Vector2.MoveTowards(transform.position, tempPosition, 5 * 1);
+                            transform.position = Vector2.MoveTowards(transform.position, tempPosition, 5);
                         }
                     }
 
@@ -60,7 +60,7 @@ public class MoveHorizontalScript : MonoBehaviour
 
                         tempPosition.x = LanePositions.divideLane.x;
                         tempPosition.y = transform.position.y;
-                        transform.position = Vector2.MoveTowards(transform.position, tempPosition, 5 * 1);
+                        transform.position = Vector2.MoveTowards(transform.position, tempPosition, 5);
                     }
 
                     // Making the child solid lets the block collide in its lane after release.
