@@ -18,7 +18,7 @@ public class AnimationMainMenu : MonoBehaviour {
 		tempStartPosition = new Vector3 (startButton.transform.position.x, Screen.height * 2, 0);
 	    tempOptionsPosition = new Vector3 (-Screen.width / 2, optionsButton.transform.position.y, 0);
 	    tempHelpPosition = new Vector3 (Screen.width + Screen.width / 2, helpButton.transform.position.y, 0);
-		tempLanePanelPosition = new Vector3 (linkPanel.transform.position.x, -Screen.height / 2, 0);
+		tempLinkPanelPosition = new Vector3 (linkPanel.transform.position.x, -Screen.height / 2, 0);
 		tempExitPosition = new Vector3 (exitButton.transform.position.x, -Screen.height / 2, 0);
 
 		startButton.transform.position = tempStartPosition;
@@ -27,7 +27,7 @@ public class AnimationMainMenu : MonoBehaviour {
 		optionsButton.transform.position = tempOptionsPosition;
 		helpButton.transform.position = tempHelpPosition;
 		exitButton.transform.position = tempExitPosition;
-		linkPanel.transform.position = tempLanePanelPosition;
+		linkPanel.transform.position = tempLinkPanelPosition;
 
 		AnimateInTrue();
 
@@ -179,7 +179,7 @@ public class AnimationMainMenu : MonoBehaviour {
 	      optionsButton.transform.position = Vector3.Lerp (optionsButton.transform.position, tempOptionsPosition, move);
 	      helpButton.transform.position = Vector3.Lerp (helpButton.transform.position, tempHelpPosition, move);
 	      exitButton.transform.position = Vector3.Lerp (exitButton.transform.position, tempExitPosition, move);
-	      linkPanel.transform.position = Vector3.Lerp (linkPanel.transform.position, tempLanePanelPosition, move);
+	      linkPanel.transform.position = Vector3.Lerp (linkPanel.transform.position, tempLinkPanelPosition, move);
 	    }
 
 	    private void AnimateIn () {
@@ -202,7 +202,7 @@ public class AnimationMainMenu : MonoBehaviour {
 		optionsButton.transform.position = tempOptionsPosition;
 		helpButton.transform.position = tempHelpPosition;
 		exitButton.transform.position = tempExitPosition;
-		linkPanel.transform.position = tempLanePanelPosition;
+		linkPanel.transform.position = tempLinkPanelPosition;
 	}
 
 	 public GameObject startButton;
@@ -230,7 +230,7 @@ public class AnimationMainMenu : MonoBehaviour {
 	 private Vector3 tempStartPosition;
 	 private Vector3 tempOptionsPosition;
 	 private Vector3 tempHelpPosition;
-	 public static Vector3 tempLanePanelPosition;
+	 public static Vector3 tempLinkPanelPosition;
 	 private Vector3 tempExitPosition;
 
 	 public static bool animateIn;

@@ -108,21 +108,21 @@ public class CollisionScriptDivide : MonoBehaviour {
 			if (PlayerPrefs.GetString("SoundOn/Off") == "on") {
 				GetComponent<AudioSource> ().Play ();
 			}
-			int tempsecondDivide = Int32.Parse (col.GetComponent<TextMesh> ().text);
-			int tempcurentNumber = Int32.Parse (curentNumberText.GetComponent<TextMesh> ().text);
+			int colliderTextNumber = Int32.Parse (col.GetComponent<TextMesh> ().text);
+			int currentTextNumber = Int32.Parse (curentNumberText.GetComponent<TextMesh> ().text);
 
 			// The incoming block divides the lane's current number only if it splits evenly: 12 /
 			// 4 = 3 gains 10. A 1 leaves the number unchanged and gains nothing. Any other block
 			// is thrown away for -10, floored at 0.
-			if (tempcurentNumber % tempsecondDivide == 0) {
+			if (currentTextNumber % colliderTextNumber == 0) {
 				collided = true;
 
-				if (tempcurentNumber / tempsecondDivide != tempcurentNumber) {
+				if (currentTextNumber / colliderTextNumber != currentTextNumber) {
 					ScoreScript.score += 10;
 				} 
-				tempcurentNumber /= tempsecondDivide;
+				currentTextNumber /= colliderTextNumber;
 
-				curentNumberText.GetComponent<TextMesh> ().text = tempcurentNumber.ToString ();
+				curentNumberText.GetComponent<TextMesh> ().text = currentTextNumber.ToString ();
 				Destroy (col.gameObject.transform.parent.gameObject);	
 			} else {
 				collided = true;

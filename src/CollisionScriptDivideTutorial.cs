@@ -111,15 +111,15 @@ public class CollisionScriptDivideTutorial : MonoBehaviour {
 		// A landed block is divided in only when this lane is not the bin. If it divides evenly
 		// and the result would equal the target, the help panel is shown and nothing is merged.
 		if (col.gameObject.name != "Multiply" && col.gameObject.name.Contains ("TextNumberTutorial") && gameObject.tag != "trashCan") {
-			int myCurrentNumber = int.Parse (col.GetComponent<TextMesh> ().text);
-			int pCurentNumber = int.Parse (curentNumberText.GetComponent<TextMesh> ().text);
+			int colliderTextNumber = int.Parse (col.GetComponent<TextMesh> ().text);
+			int currentTextNumber = int.Parse (curentNumberText.GetComponent<TextMesh> ().text);
 
-			if (pCurentNumber % myCurrentNumber != 0 || pCurentNumber / myCurrentNumber != int.Parse (targetNumberText.GetComponent<TextMesh> ().text)) {
+			if (currentTextNumber % colliderTextNumber != 0 || currentTextNumber / colliderTextNumber != int.Parse (targetNumberText.GetComponent<TextMesh> ().text)) {
 				if (PlayerPrefs.GetString ("SoundOn/Off") == "on") {
 					GetComponent<AudioSource> ().Play ();
 				}
 
-				if (pCurentNumber % myCurrentNumber == 0) {
+				if (currentTextNumber % colliderTextNumber == 0) {
 					collided = true;
 					if (divideMessage < 2) {
 						divideSympolPanel.SetActive (true);
@@ -130,11 +130,11 @@ public class CollisionScriptDivideTutorial : MonoBehaviour {
 					}
 
 					// Dividing by 1 leaves the number as it was, so that earns no score.
-					if (pCurentNumber / myCurrentNumber != pCurentNumber) {
+					if (currentTextNumber / colliderTextNumber != currentTextNumber) {
 						ScoreScriptTutorial.score += 10;
 					}
-					pCurentNumber /= myCurrentNumber;
-					curentNumberText.GetComponent<TextMesh> ().text = pCurentNumber.ToString ();
+					currentTextNumber /= colliderTextNumber;
+					curentNumberText.GetComponent<TextMesh> ().text = currentTextNumber.ToString ();
 					Destroy (col.gameObject.transform.parent.gameObject);
 				} else {
 					collided = true;

@@ -110,10 +110,10 @@ public class CollisionScriptMinus : MonoBehaviour {
 			}
 
 			// Both texts must hold plain integers or int.Parse throws.
-			int x = int.Parse (col.GetComponent<TextMesh> ().text);
-			int y = (int.Parse (curentNumberText.GetComponent<TextMesh> ().text));
+			int colliderTextNumber = int.Parse (col.GetComponent<TextMesh> ().text);
+			int currentTextNumber = int.Parse (curentNumberText.GetComponent<TextMesh> ().text);
 			// Example: 3 minus 7 gives -4, so 5 points are lost, but the score never goes below 0.
-			if (y - x <= 0) { //loses points when the result would not be positive
+			if (currentTextNumber - colliderTextNumber <= 0) { //loses points when the result would not be positive
 				if (ScoreScript.score >= 5) {
 					ScoreScript.score -= 5;
 				} else {
@@ -122,9 +122,9 @@ public class CollisionScriptMinus : MonoBehaviour {
 			}else{
 				ScoreScript.score += 5;
 			}
-			y = y - x;
+			currentTextNumber = currentTextNumber - colliderTextNumber;
 
-			curentNumberText.GetComponent<TextMesh> ().text = y.ToString ();
+			curentNumberText.GetComponent<TextMesh> ().text = currentTextNumber.ToString ();
 			Destroy (col.gameObject.transform.parent.gameObject);
 		} 
 			// Binning always costs 5 points, floored at 0.

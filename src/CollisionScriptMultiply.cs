@@ -107,50 +107,50 @@ public class CollisionScriptMultiply : MonoBehaviour {
 				GetComponent<AudioSource> ().Play ();
 			}
 
-			int x = int.Parse (col.GetComponent<TextMesh> ().text);
-			int y = (int.Parse (curentNumberText.GetComponent<TextMesh> ().text));
+			int colliderTextNumber = int.Parse (col.GetComponent<TextMesh> ().text);
+			int currentTextNumber = int.Parse (curentNumberText.GetComponent<TextMesh> ().text);
 			// The cap grows with difficulty: 99, 999 or 9999. Reaching it costs 10 points, floored
 			// at 0.
 			if (DifficultyLevelScript.difficultyLevel == 1) {
-				if (y * x >= 99) {
+				if (currentTextNumber * colliderTextNumber >= 99) {
 					if (ScoreScript.score >= 10) {
 						ScoreScript.score -= 10;
 					} else {
 						ScoreScript.score = 0;
 					}
-				}else if(y*x != y){
+				}else if(currentTextNumber*colliderTextNumber != currentTextNumber){
 					ScoreScript.score += 10;
 				}
 
 			}
 			if (DifficultyLevelScript.difficultyLevel == 2) {
-				if (y * x >= 999) {
+				if (currentTextNumber * colliderTextNumber >= 999) {
 					if (ScoreScript.score >= 10) {
 						ScoreScript.score -= 10;
 					} else {
 						ScoreScript.score = 0;
 					}
-				}else if(y*x != y){
+				}else if(currentTextNumber*colliderTextNumber != currentTextNumber){
 					ScoreScript.score += 10;
 				}
 
 			}
 			if (DifficultyLevelScript.difficultyLevel == 3) {
-				if (y * x >= 9999) {
+				if (currentTextNumber * colliderTextNumber >= 9999) {
 					if (ScoreScript.score >= 10) {
 						ScoreScript.score -= 10;
 					} else {
 						ScoreScript.score = 0;
 					}
-				}else if(y*x != y){
+				}else if(currentTextNumber*colliderTextNumber != currentTextNumber){
 					ScoreScript.score += 10;
 				}
 
 			}
 			// The lane keeps the product even when it passes the cap; only the score is penalised.
-			y = y * x;
+			currentTextNumber = currentTextNumber * colliderTextNumber;
 
-			curentNumberText.GetComponent<TextMesh> ().text = y.ToString ();
+			curentNumberText.GetComponent<TextMesh> ().text = currentTextNumber.ToString ();
 
 			Destroy (col.gameObject.transform.parent.gameObject);
 		} 

@@ -106,13 +106,13 @@ public class CollisionScriptPlus : MonoBehaviour {
 				GetComponent<AudioSource> ().Play ();
 			}
 
-            int x = int.Parse(col.GetComponent<TextMesh>().text);
-			int y = (int.Parse (curentNumberText.GetComponent<TextMesh> ().text));
+            int colliderTextNumber = int.Parse(col.GetComponent<TextMesh>().text);
+			int currentTextNumber = int.Parse (curentNumberText.GetComponent<TextMesh> ().text);
 
 			// Sum caps by difficulty are 99, 999 and 9999. Example at level 1: 90 plus 9 is 99, so
 			// 5 points are lost, floored at 0.
 			if (DifficultyLevelScript.difficultyLevel == 1) {
-				if (y + x >= 99) {
+				if (currentTextNumber + colliderTextNumber >= 99) {
 					if (ScoreScript.score >= 5) {
 						ScoreScript.score -= 5;
 					} else {
@@ -123,7 +123,7 @@ public class CollisionScriptPlus : MonoBehaviour {
 				}
 			}
 			if (DifficultyLevelScript.difficultyLevel == 2) {
-				if (y + x >= 999) {
+				if (currentTextNumber + colliderTextNumber >= 999) {
 					if (ScoreScript.score >= 5) {
 						ScoreScript.score -= 5;
 					} else {
@@ -134,7 +134,7 @@ public class CollisionScriptPlus : MonoBehaviour {
 				}
 			}
 			if (DifficultyLevelScript.difficultyLevel == 3) {
-				if (y + x >= 9999) {
+				if (currentTextNumber + colliderTextNumber >= 9999) {
 					if (ScoreScript.score >= 5) {
 						ScoreScript.score -= 5;
 					} else {
@@ -145,9 +145,9 @@ public class CollisionScriptPlus : MonoBehaviour {
 				}
 			}
 			// The sum is stored even past the cap.
-			y = y + x;
+			currentTextNumber = currentTextNumber + colliderTextNumber;
 
-            curentNumberText.GetComponent<TextMesh>().text = y.ToString();
+            curentNumberText.GetComponent<TextMesh>().text = currentTextNumber.ToString();
 
 			Destroy(col.gameObject.transform.parent.gameObject);
         }
